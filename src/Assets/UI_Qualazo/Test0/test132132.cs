@@ -1,0 +1,15 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+public class test132132 : MonoBehaviour
+{
+
+    void Start()
+    {
+
+    }
+    void Update()
+    {
+
+    }
+}
