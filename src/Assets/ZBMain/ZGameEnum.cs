@@ -35,3 +35,9 @@ public enum Control_Direction
     Left,
     Right,
 }
+public enum GameState
+{
+    Menu,
+    Start,
+    End,
+}
