@@ -87,7 +87,7 @@ public static class Host
         if (GameObject.Find("Player") is GameObject player)
         {
             PlayerControl control = player.GetComponent<PlayerControl>();
-            screen["player"] = "lane " + control.toIndext + " at " + player.transform.position;
+            screen["player"] = "lane " + control.toIndext + " at " + player.transform.position + " " + control.ani.playingName;
         }
         return screen;
     }

@@ -270,7 +270,7 @@ public static class Scene
         sponsorClick.m_Event = new UnityEngine.Events.UnityEvent();
         sponsorClick.m_Event.AddListener(gameMain.OnClicked0);
         sponsor.go0.AddComponent<TestQUALAZO>();
-        sponsor.go1 = Button("ButtonSelect0", menu, null, "ButtonSelect0", false);
+        sponsor.go1 = Button("ButtonSelect0", menu, null, "ButtonSelect0");
         ZButtonMessage select0 = sponsor.go1.AddComponent<ZButtonMessage>();
         select0.uiBut = sponsor.go1.GetComponent<UIButtonMessage>();
         select0.target = player;

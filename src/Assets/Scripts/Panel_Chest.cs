@@ -105,9 +105,11 @@ public class Panel_Chest : MonoBehaviour
         {
             case 0:
                 propIndext = UnityEngine.Random.Range(1, 1 + 5);
+                ZGameClass.SetPlayer(propIndext, "1");
                 break;
             case 1:
                 propIndext = UnityEngine.Random.Range(6, 6 + 7);
+                ZGameClass.SetSkateboard(propIndext - 5, "1");
                 break;
             case 2:
                 propIndext = 0;
@@ -127,12 +129,11 @@ public class Panel_Chest : MonoBehaviour
                 break;
         }
 
-        gameMain.ChangeGold(goldValue);
-
         ShowReward(propIndext);
 
         if (goldValue != -1)
         {
+            gameMain.ChangeGold(goldValue);
             goldText.text = goldValue + string.Empty;
         }
     }

@@ -10,7 +10,7 @@ public class RemoveProp : MonoBehaviour
     // Use this for initialization
     void Awake()
     {
-
+        gameMain.GameEnd_Event += GameEnd;
     }
 
     void Start()

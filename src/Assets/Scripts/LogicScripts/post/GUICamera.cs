@@ -692,7 +692,7 @@ public class GUICamera : MonoBehaviour
             int rand = maxTask;
             if (rand >= 85)
             {
-                rand = UnityEngine.Random.Range(0, 100);
+                rand = UnityEngine.Random.Range(0, TaskText.taskText.Length);
             }
             PlayerPrefs.SetInt("TaskIndext" + tasks[i], rand);
             print("MaxT:" + maxTask + "End:TaskIndext:" + tasks[i] + "," + rand);
