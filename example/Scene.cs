@@ -74,14 +74,11 @@ public static class Scene
     }
 
     // A carousel of items (characters or skateboards): each item selects itself when clicked.
-    static ShowObject Carousel(string name, int count, ShowObject.ShowType type, GameObject target, string function, GameMain gameMain)
+    static ShowObject Carousel(string name, int count, ShowObject.ShowType type, bool selectable)
     {
         GameObject root = Go(name, null, new Vector3(0, 0, -20));
         ShowObject show = root.AddComponent<ShowObject>();
         show.showType = type;
-        show.gameMain = gameMain;
-        show.target = target;
-        show.functionName = function;
         show.showObject = new ZItem[count];
         for (int i = 0; i < count; i++)
         {
@@ -90,7 +87,7 @@ public static class Scene
             z.indext = i;
             z.object_State = new[] { Go(item.name + "Locked", item), Go(item.name + "Owned", item), Go(item.name + "Selected", item) };
             z.object_Lock = Go(item.name + "Lock", item);
-            if (target != null)
+            if (selectable)
             {
                 item.AddComponent<UIButtonMessage>();
                 ZButtonMessage select = item.AddComponent<ZButtonMessage>();
@@ -122,6 +119,14 @@ public static class Scene
         // Lanes, left to right.
         var lanes = new[] { Go("Lane0", null, new Vector3(-2.5f, 0, 0)), Go("Lane1", null, Vector3.zero), Go("Lane2", null, new Vector3(2.5f, 0, 0)) };
 
+        // The carousels in the menu scene (before the player's own skateboard, so ShowObject.Instance is the characters').
+        ShowObject playerShow = Carousel("PlayerShow", 6, ShowObject.ShowType.Player, true);
+        playerShow.control_Direction = true;
+        ZRotation spin = playerShow.gameObject.AddComponent<ZRotation>();
+        spin.y = true;
+        spin.speed = 30;
+        ShowObject skateboardShow = Carousel("SkateboardShow", 8, ShowObject.ShowType.Skateboard, true);
+
         // The player, standing on the road: its controller's box reaches from y 0 to 2.
         GameObject player = Go("Player", null, new Vector3(0, 1, 0));
         player.tag = "Player";
@@ -129,14 +134,12 @@ public static class Scene
         GameMain gameMain = player.AddComponent<GameMain>();
         PlayerControl control = player.AddComponent<PlayerControl>();
         PlayerChange change = player.AddComponent<PlayerChange>();
-
-        // The carousels in the menu scene (before the player's own skateboard, so ShowObject.Instance is the characters').
-        ShowObject playerShow = Carousel("PlayerShow", 6, ShowObject.ShowType.Player, player, "SelectPlayer", gameMain);
-        playerShow.control_Direction = true;
-        ZRotation spin = playerShow.gameObject.AddComponent<ZRotation>();
-        spin.y = true;
-        spin.speed = 30;
-        ShowObject skateboardShow = Carousel("SkateboardShow", 8, ShowObject.ShowType.Skateboard, player, "SelectSkateboard", gameMain);
+        foreach (ShowObject show in new[] { playerShow, skateboardShow })
+        {
+            show.gameMain = gameMain;
+            show.target = player;
+            show.functionName = show == playerShow ? "SelectPlayer" : "SelectSkateboard";
+        }
 
         control.controller = controller;
         control.gravityDown = 20;
@@ -158,7 +161,8 @@ public static class Scene
             change.showSkateboardBone[i] = Go("Model" + i + "Bone", change.showPlayer[i], new Vector3(0, 0.1f, 0));
         }
         change.skateboard = Go("Skateboard", change.showSkateboardBone[0]);
-        ShowObject boards = Carousel("BoardShow", 8, ShowObject.ShowType.Null, null, null, gameMain);
+        ShowObject boards = Carousel("BoardShow", 8, ShowObject.ShowType.Null, false);
+        boards.gameMain = gameMain;
         boards.transform.parent = change.skateboard.transform;
         boards.transform.localPosition = Vector3.zero;
 
@@ -350,7 +354,7 @@ public static class Scene
         }
         Button("ButtonTaskClose", task, root);
         // The editor's tool that made the task list from one item.
-        CreateItem taskList = Go("TaskList", root, false).AddComponent<CreateItem>();
+        CreateItem taskList = Go("TaskList", root).AddComponent<CreateItem>();
         taskList.max = 4;
         TaskItem first = Go("Task_Item_0", taskList.gameObject).AddComponent<TaskItem>();
         first.showText = Label("Task_Item_0Text", first.gameObject, "");

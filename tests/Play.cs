@@ -12,10 +12,19 @@ public static class Play
 
     public static void Start(string prefsJson = null, int seed = 1)
     {
+        string path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
+        File.WriteAllText(path, "{\"ints\":{" + prefsJson + "},\"strings\":{}}");
+        Restart(path, seed);
+    }
+
+    // A new start of the program on the saves of the file (the last start's, where none is named).
+    public static void Restart(string path = null, int seed = 1)
+    {
+        PlayerPrefs.Save();
+        if (path == null) File.Copy(PlayerPrefs.path, path = PlayerPrefs.path + ".again.json");
         Log = new StringWriter();
         Console.SetError(Log);
-        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid() + ".json");
-        if (prefsJson != null) File.WriteAllText(PlayerPrefs.path, "{\"ints\":{" + prefsJson + "},\"strings\":{}}");
+        PlayerPrefs.path = path;
         ZGameClass.shop_Player = string.Empty;
         ZGameClass.shop_Skateboard = string.Empty;
         GameMain.GameState = 0;
