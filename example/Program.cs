@@ -81,13 +81,13 @@ public static class Host
         {
             if (!go.activeInHierarchy) continue;
             if (go.name.StartsWith("Panel_")) screen["panel " + go.name] = "shown";
-            if (go.GetComponent<UILabel>() is UILabel label) screen[go.name] = label.text;
+            if (go.GetComponent<UILabel>() is UILabel label && label.text != "") screen[go.name] = label.text;
             if (go.GetComponent<ShowObject>() is ShowObject show) screen[go.name] = "item " + show.showIndext;
         }
         if (GameObject.Find("Player") is GameObject player)
         {
             PlayerControl control = player.GetComponent<PlayerControl>();
-            screen["player"] = "lane " + control.toIndext + " at " + player.transform.position + " " + control.ani.playingName;
+            screen["player"] = "lane " + control.toIndext + " at " + player.transform.position + " " + (control.ani != null ? control.ani.playingName : "");
         }
         return screen;
     }

@@ -368,8 +368,10 @@ public static class Scene
         panelChest.showReward = Go("Rewards", chest).AddComponent<TweenScale>();
         panelChest.rewardList = new GameObject[13];
         for (int i = 0; i < 13; i++)
-            panelChest.rewardList[i] = Label("Reward" + i, panelChest.showReward.gameObject,
-                i == 0 ? "金币" : i < 6 ? "角色" + i : "滑板" + (i - 5)).gameObject;
+        {
+            panelChest.rewardList[i] = Label("Reward" + i, panelChest.showReward.gameObject, i == 0 ? "金币" : i < 6 ? "角色" + i : "滑板" + (i - 5)).gameObject;
+            panelChest.rewardList[i].SetActive(false);
+        }
         panelChest.goldText = Label("ChestGold", chest, "");
         panelChest.showButton = Button("ButtonOpen", chest, chest);
         panelChest.showButtonRe = Button("ButtonOpenNext", chest, chest, "ButtonOpen");
