@@ -38,7 +38,6 @@ namespace UnityEngine
     public class ControllerColliderHit
     {
         public Collider collider;
-        public GameObject gameObject { get { return collider.gameObject; } }
     }
 
     public class CharacterController : Collider
@@ -96,7 +95,6 @@ namespace UnityEngine
     {
         public Collider collider;
         public Vector3 point;
-        public float distance;
     }
 
     public static class Physics
@@ -161,7 +159,7 @@ namespace UnityEngine
                 }
                 if (miss || near >= best) continue;
                 best = near;
-                hitInfo = new RaycastHit { collider = c, point = origin + dir * near, distance = near };
+                hitInfo = new RaycastHit { collider = c, point = origin + dir * near };
             }
             return hitInfo.collider != null;
         }
