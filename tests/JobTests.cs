@@ -401,8 +401,10 @@ public class JobTests2
         Assert.False(Play.Shown("UITest"));
         Host.Wait(0.1f);
         Assert.Contains("order_pay(PAYCODE_ITEM6)", Play.Log.ToString());
+        Assert.Null(Host.Key("0"));
+        Assert.False(Play.Shown("Model1"));
         Play.Click("ButtonSelect0");
-        Assert.True(Play.Shown("ButtonSelect0"));
+        Assert.True(Play.Shown("Model1"));
         Play.Restart();
         Host.Wait(3.1f);
         Assert.False(Play.Shown("UITest"));

@@ -172,12 +172,12 @@ public class RuleTests
     {
         Play.ToMenu("\"Gold\":0");
         Play.Click("ButtonShopOpen");
-        foreach (string pay in new[] { "Pay9", "Pay49", "Pay100", "Pay150", "Pay290" }) Play.Click(pay);
+        string[] pays = { "Pay9", "Pay49", "Pay100", "Pay150", "Pay290" };
+        foreach (string pay in pays) Play.Click(pay);
         Host.Wait(0.1f);
         Assert.Equal(0, Play.Main.GetGold());
         AndroidJavaObject.AnswerPaid(true);
         int[] amounts = { 750, 4500, 30000, 58000, 100000 };
-        string[] pays = { "Pay9", "Pay49", "Pay100", "Pay150", "Pay290" };
         for (int i = 0; i < 5; i++)
         {
             int gold = Play.Main.GetGold();
