@@ -18,6 +18,9 @@ namespace UnityEngine
         {
             return aMin.x < bMax.x && aMax.x > bMin.x && aMin.y < bMax.y && aMax.y > bMin.y && aMin.z < bMax.z && aMax.z > bMin.z;
         }
+
+        // A vector's component along axis 0 (x), 1 (y) or 2 (z).
+        internal static float Get(Vector3 v, int a) { return a == 0 ? v.x : a == 1 ? v.y : v.z; }
     }
 
     public class BoxCollider : Collider
@@ -67,7 +70,7 @@ namespace UnityEngine
                 float d = Get(motion, a);
                 if (d == 0f) continue;
                 Box(out Vector3 min, out Vector3 max);
-                foreach (Collider c in Physics.colliders.ToArray())
+                foreach (Collider c in Physics.colliders)
                 {
                     if (c == this || c.isTrigger || !c.Live || c.gameObject == gameObject) continue;
                     c.Box(out Vector3 cMin, out Vector3 cMax);
@@ -83,7 +86,6 @@ namespace UnityEngine
                 gameObject.Send("OnControllerColliderHit", new ControllerColliderHit { collider = c }, true, false);
         }
 
-        static float Get(Vector3 v, int a) { return a == 0 ? v.x : a == 1 ? v.y : v.z; }
         static Vector3 Shift(Vector3 v, int a, float d)
         {
             if (a == 0) v.x += d; else if (a == 1) v.y += d; else v.z += d;
@@ -146,10 +148,7 @@ namespace UnityEngine
                 bool miss = false;
                 for (int a = 0; a < 3 && !miss; a++)
                 {
-                    float o = a == 0 ? origin.x : a == 1 ? origin.y : origin.z;
-                    float d = a == 0 ? dir.x : a == 1 ? dir.y : dir.z;
-                    float lo = a == 0 ? min.x : a == 1 ? min.y : min.z;
-                    float hi = a == 0 ? max.x : a == 1 ? max.y : max.z;
+                    float o = Collider.Get(origin, a), d = Collider.Get(dir, a), lo = Collider.Get(min, a), hi = Collider.Get(max, a);
                     if (Mathf.Abs(d) < 1e-8f) { miss = o < lo || o > hi; continue; }
                     float t1 = (lo - o) / d, t2 = (hi - o) / d;
                     if (t1 > t2) { float t = t1; t1 = t2; t2 = t; }
