@@ -469,9 +469,8 @@ public class JobTests2
         Assert.True(Play.Shown("Panel_GetCoin"));
         Assert.False(Play.Shown("Panel_SurtAds"));
         Assert.Equal((10 + coins).ToString(), Play.Text("menu_Gold"));
-        int gold = Play.Main.GetGold();
         Play.Click("freeCoins");
-        Assert.Equal(gold + 100, Play.Main.GetGold());
+        Assert.Equal((10 + coins + 100).ToString(), Play.Text("menu_Gold"));
         Play.Click("ButtonGetCoinClose");
         Assert.False(Play.Shown("Panel_GetCoin"));
         Play.Click("MoreGame");

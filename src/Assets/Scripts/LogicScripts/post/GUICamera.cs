@@ -462,7 +462,7 @@ public class GUICamera : MonoBehaviour
         string a = m_lable.text;
         string last = a.Substring(0, 7);
         m_lable.text = last.ToString() + rand.ToString();
-        PlayerPrefs.SetInt("Gold", PlayerPrefs.GetInt("Gold") + rand);
+        GameMain.Instance.ChangeGold(rand);
         GameMain.Instance.guiCamera.menu_Gold.text = PlayerPrefs.GetInt("Gold").ToString();
         ButtonsurAdsClose();
         panel_GetCoin.SetActive(true);
