@@ -73,7 +73,8 @@ public static class Host
         return "no menu item " + item + " on " + objectName;
     }
 
-    // What is on screen: the shown panels, the visible labels, the player's lane and position, the carousels.
+    // What is on screen: the shown panels, the visible labels, the player's lane, position, model, animation and effects,
+    // the carousels and their items' marks, the sliders.
     public static SortedDictionary<string, string> Screen()
     {
         var screen = new SortedDictionary<string, string>(StringComparer.Ordinal);
@@ -83,11 +84,17 @@ public static class Host
             if (go.name.StartsWith("Panel_")) screen["panel " + go.name] = "shown";
             if (go.GetComponent<UILabel>() is UILabel label && label.text != "") screen[go.name] = label.text;
             if (go.GetComponent<ShowObject>() is ShowObject show) screen[go.name] = "item " + show.showIndext;
+            if (go.GetComponent<ZItem>() is ZItem item && item.object_State.Where(o => o.activeSelf).ToArray() is { Length: 1 } mark)
+                screen[go.name] = mark[0].name.Substring(go.name.Length);
+            if (go.GetComponent<UISlider>() is UISlider slider)
+                screen[go.name] = slider.sliderValue.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
         }
         if (GameObject.Find("Player") is GameObject player)
         {
             PlayerControl control = player.GetComponent<PlayerControl>();
-            screen["player"] = "lane " + control.toIndext + " at " + player.transform.position + " " + (control.ani != null ? control.ani.playingName : "");
+            GameMain main = GameMain.Instance;
+            screen["player"] = "lane " + control.toIndext + " at " + player.transform.position + " " + (control.ani != null ? control.ani.gameObject.name + " " + control.ani.playingName : "")
+                + (main.particleAccelerate.isPlaying ? " " + main.particleAccelerate.name : "") + (main.invincible_Object.activeSelf ? " " + main.invincible_Object.name : "");
         }
         return screen;
     }
