@@ -51,8 +51,8 @@ public static class Host
 
     public static string Key(string key)
     {
-        string name = key.Length == 1 && char.IsDigit(key[0]) ? "Alpha" + key : key.ToUpperInvariant();
-        if (!Enum.TryParse(name, out KeyCode code)) return "no key " + key;
+        string name = key.Length == 1 && char.IsDigit(key[0]) ? "Alpha" + key : key;
+        if (!Enum.TryParse(name, true, out KeyCode code)) return "no key " + key;
         Input.Press(code);
         Engine.Step(Frame);
         return null;

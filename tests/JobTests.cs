@@ -523,6 +523,8 @@ public class JobTests2
         Play.ToMenu("\"Gold\":1");
         Assert.Null(Host.Key("2"));
         Assert.True(Play.Shown("Model2"));
+        Assert.Null(Host.Key("Alpha3"));
+        Assert.True(Play.Shown("Model3"));
         Assert.Null(Host.Key("C"));
         Assert.Equal(5001, Play.Main.GetGold());
         Assert.Null(Host.Key("A"));
