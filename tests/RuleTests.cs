@@ -62,7 +62,7 @@ public class RuleTests
     }
 
     [Fact]
-    public void Chest_RewardTable_GoldIsAddedItemsAreUnlockedAndNothingCostsNothing()
+    public void Chest_RewardTable_EachOpeningAddsGoldOrUnlocksAnItem()
     {
         Play.ToMenu("\"Gold\":0");
         Play.Click("ButtonShopOpen");
@@ -76,8 +76,7 @@ public class RuleTests
             Play.Click(i == 0 ? "ButtonOpen" : "ButtonOpenNext");
             Host.Wait(1.9f);
             int[] shown = Enumerable.Range(0, 13).Where(r => Play.Shown("Reward" + r)).ToArray();
-            if (shown.Length == 0) { Assert.Equal(gold, Play.Main.GetGold()); seen.Add("none"); continue; }
-            int reward = shown.Single();
+            int reward = Assert.Single(shown);
             if (reward == 0)
             {
                 int won = int.Parse(Play.Text("ChestGold"));
@@ -103,7 +102,7 @@ public class RuleTests
         Assert.Equal(1000, Play.Main.GetGold());
         Assert.True(Play.Main.PayGold(-1000));
         Assert.Equal(0, PlayerPrefs.GetInt("Gold"));
-        Assert.Equal(-1000, PlayerPrefs.GetInt("allPayGold"));
+        Assert.Equal(1000, PlayerPrefs.GetInt("allPayGold"));
         Play.Main.ChangeGold(-5);
         Assert.Equal("0", Play.Text("menu_Gold"));
     }
@@ -135,17 +134,26 @@ public class RuleTests
     }
 
     [Fact]
-    public void Sound_OffIsSavedAndKeepsMusicSilentOnTheNextStart()
+    public void Sound_EachTypeSwitchesAloneEffectsOverlapAndMusicOffStaysSilentOnTheNextStart()
     {
         Play.ToMenu();
         ZSound sound = Play.Get<ZSound>("ZSound");
         Assert.Equal(1, sound.GetSourceState(SourceType.Bg));
+        sound.SetSourceState(SourceType.Fx, 0);
+        Assert.Contains(sound.haveSource, s => s.isPlaying && s.clip.name == "bg");
+        sound.SetSourceState(SourceType.Fx, 1);
+        sound.PlaySound("prop", false, SourceType.Fx, "Sound/");
+        sound.PlaySound("chest", false, SourceType.Fx, "Sound/");
+        Assert.Equal(new[] { "bg", "chest", "prop" }, sound.haveSource.Where(s => s.isPlaying).Select(s => s.clip.name).OrderBy(n => n));
         sound.SetSourceState(SourceType.Bg, 0);
+        sound.SetSourceState(SourceType.Fx, 1);
+        Assert.DoesNotContain(sound.haveSource, s => s.isPlaying && s.clip.name == "bg");
         Play.Restart();
         Host.Wait(0.1f);
         sound = Play.Get<ZSound>("ZSound");
         Assert.Equal(0, sound.GetSourceState(SourceType.Bg));
         Assert.Equal(1, sound.GetSourceState(SourceType.Fx));
+        sound.PlaySound("bg");
         Assert.DoesNotContain(sound.haveSource, s => s.isPlaying);
         Assert.Equal(0.5f, sound.PlaySound("prop", false, SourceType.Fx, "Sound/"));
     }

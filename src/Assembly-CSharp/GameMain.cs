@@ -405,7 +405,7 @@ public class GameMain : MonoBehaviour
         {
             ChangeGold(StateGold);
             UpdateGold();
-            allPayGold += StateGold;
+            allPayGold += Mathf.Abs(StateGold);
             PlayerPrefs.SetInt("allPayGold", allPayGold);
             return true;
         }

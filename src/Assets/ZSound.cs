@@ -46,11 +46,14 @@ public class ZSound : MonoBehaviour
         switch (SourceState)
         {
             case 0:
-                //所有音效都停了
-                StopSound();
+                //该类的声音都停了
+                StopSound(StateType);
                 break;
             case 1:
-                PlayeSound();
+                if (StateType == SourceType.Bg)
+                {
+                    PlayeSound();
+                }
                 break;
         }
     }
@@ -117,7 +120,7 @@ public class ZSound : MonoBehaviour
     {
         for (int i = 0; i < haveSource.Count; i++)
         {
-            if (haveSource[i].loop == false)
+            if (haveSource[i].loop == false && !haveSource[i].isPlaying)
             {
                 return haveSource[i];
             }
@@ -146,13 +149,13 @@ public class ZSound : MonoBehaviour
     }
 
     /// <summary>
-    /// 暂停音乐
+    /// 停止该类的声音（循环的为背景音乐）
     /// </summary>
-    public void StopSound()
+    public void StopSound(SourceType StateType)
     {
         for (int i = 0; i < haveSource.Count; i++)
         {
-            if (haveSource[i].isPlaying)
+            if (haveSource[i].isPlaying && haveSource[i].loop == (StateType == SourceType.Bg))
             {
                 haveSource[i].Stop();
             }
@@ -165,7 +168,7 @@ public class ZSound : MonoBehaviour
     {
         for (int i = 0; i < haveSource.Count; i++)
         {
-            if (haveSource[i].clip.name == Name)
+            if (haveSource[i].clip != null && haveSource[i].clip.name == Name)
             {
                 haveSource[i].Stop();
             }
@@ -191,7 +194,7 @@ public class ZSound : MonoBehaviour
     {
         for (int i = 0; i < haveSource.Count; i++)
         {
-            if (haveSource[i].clip.name == Name)
+            if (haveSource[i].clip != null && haveSource[i].clip.name == Name && (haveSource[i].loop ? bgState : fxState) != 0)
             {
                 haveSource[i].Play();
             }

@@ -78,7 +78,9 @@ public class Panel_Chest : MonoBehaviour
     }
 
     void RandomReward() {
-        float value = UnityEngine.Random.Range(0f, 100f);
+        float total = 0f;
+        foreach (float weight in rewaedValue) total += weight;
+        float value = UnityEngine.Random.Range(0f, total);
         float cur = 0f;
         int N_Random = -1;
 
