@@ -157,7 +157,7 @@ public static class Scene
         {
             change.showPlayer[i] = Go("Model" + i, player, new Vector3(0, -1, 0));
             Clips(change.showPlayer[i], "StartNormal", 1f, "Start", 0.5f, "Normal", 1f, "Run", 0.6f, "Left", 0.3f, "Right", 0.3f,
-                "Up_0", 0.8f, "Up_2", 1.2f, "Down_0", 0.8f, "Down_1", 0.8f, "Die_0", 1f, "Die_1", 1f, "Die_2", 1f, "Die_3", 1f);
+                "Up_0", 0.8f, "Up_1", 0.8f, "Up_2", 1.2f, "Down_0", 0.8f, "Down_1", 0.8f, "Die_0", 1f, "Die_1", 1f, "Die_2", 1f, "Die_3", 1f);
             change.showSkateboardBone[i] = Go("Model" + i + "Bone", change.showPlayer[i], new Vector3(0, 0.1f, 0));
         }
         change.skateboard = Go("Skateboard", change.showSkateboardBone[0]);

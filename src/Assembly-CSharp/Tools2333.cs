@@ -24,7 +24,7 @@ namespace Tools2333
                     PlayerPrefs.SetString("AllDay", _temp + '/' + DateTime.Now.ToLongDateString());
 
                 }
-                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString()) < 5)
+                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString()) < MaxCount)
                 {
                     int _temp=PlayerPrefs.GetInt(DateTime.Now.ToLongDateString());
                     PlayerPrefs.SetInt(DateTime.Now.ToLongDateString(), _temp+1 );
@@ -46,7 +46,7 @@ namespace Tools2333
             get
             {
                 Debug.LogError(PlayerPrefs.GetInt(DateTime.Now.ToLongDateString()+"ReLife"));
-                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString() + "ReLife") < 5)
+                if (PlayerPrefs.GetInt(DateTime.Now.ToLongDateString() + "ReLife") < MaxCount)
                 {
                     int _temp = PlayerPrefs.GetInt(DateTime.Now.ToLongDateString() + "ReLife");
                     PlayerPrefs.SetInt(DateTime.Now.ToLongDateString() + "ReLife", _temp + 1);

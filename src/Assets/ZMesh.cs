@@ -85,7 +85,10 @@ public class ZMesh : MonoBehaviour
     [ContextMenu("UpdateMesh")]
     void UpdateMesh()
     {
-        mesh = new Mesh();
+        if (mesh == null)
+        {
+            mesh = new Mesh();
+        }
         UpdateVertices();
 
         mesh.vertices = vertices;

@@ -233,7 +233,7 @@ public class PlayerControl : MonoBehaviour
 
             moveVelocity.y = jumpVelocity;
 
-            int index = UnityEngine.Random.Range(0, 1);
+            int index = UnityEngine.Random.Range(0, 2);
       
             PlayAni("Up_" + index);
         }

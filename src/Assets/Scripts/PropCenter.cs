@@ -241,7 +241,7 @@ public class PropCenter : MonoBehaviour
                 }
             }
         }
-        return hit;
+        return new RaycastHit();
     }
 
 
