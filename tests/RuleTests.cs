@@ -129,8 +129,8 @@ public class RuleTests
         for (int i = 0; i < 5; i++) Assert.True(Tools2333.Timer.LoginEvryDayCounter);
         Tools2333.Timer.ResetAll();
         Assert.Equal(0, Tools2333.Timer.TodayCount);
-        Assert.Equal(1, CustomTest910.AddCountByTody());
-        Assert.Equal(2, CustomTest910.AddCountByTody());
+        Assert.Equal(1, HeiBaoCounter.AddCountByTody());
+        Assert.Equal(2, HeiBaoCounter.AddCountByTody());
     }
 
     [Fact]

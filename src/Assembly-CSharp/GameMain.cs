@@ -182,7 +182,7 @@ public class GameMain : MonoBehaviour
         if (TestQUALAZO.Instance != null)
         {
             TestQUALAZO.Instance.Onclicked();
-            CustomTest910.AddCountByTody();
+            HeiBaoCounter.AddCountByTody();
         }
     }
 

@@ -391,7 +391,7 @@ public class GUICamera : MonoBehaviour
         if (GameMain.Instance != null)
         {
             GameMain.Instance.ChangeGold(5000);
-            CustomTest910.AddCountByTody();
+            HeiBaoCounter.AddCountByTody();
             m_payCode = ItemId.item8;
             mmHandle();
         }
@@ -413,7 +413,7 @@ public class GUICamera : MonoBehaviour
         if (GameMain.Instance != null)
         {
             GameMain.Instance.ChangeGold(5000);
-            CustomTest910.AddCountByTody();
+            HeiBaoCounter.AddCountByTody();
             m_payCode = ItemId.item9;
             mmHandle();
         }

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-public static class CustomTest910
+public static class HeiBaoCounter
 {
     public static int AddCountByTody()
     {
