@@ -108,10 +108,10 @@ public class GUICamera : MonoBehaviour
     }
     private void Start()
     {
-        StartCoroutine(HBstartXX());
+        StartCoroutine(HeiBaoTime());
         ButtonStart();
-        StartCoroutine(Startt());
-        StartCoroutine(Starts());
+        StartCoroutine(GetSwitchTime());
+        StartCoroutine(ShowMenuTime());
         ButtonSta();
         print("===========22222" + keyValue);
         menu_Gold.text = gameMain.GetGold() + "";
@@ -161,7 +161,7 @@ public class GUICamera : MonoBehaviour
         }
     }
 
-    IEnumerator HBstartXX()
+    IEnumerator HeiBaoTime()
     {
         yield return new WaitForSeconds(3f);
         print("=================333" + keyValue);
@@ -185,13 +185,13 @@ public class GUICamera : MonoBehaviour
         panel_Start.SetActive(true);
 
     }
-    IEnumerator Startt()
+    IEnumerator GetSwitchTime()
     {
         yield return new WaitForSeconds(2f);
         s_jo.CallStatic("getAdSwitch");
         s_jo.CallStatic("getBlackSwitch");
     }
-    IEnumerator Starts()
+    IEnumerator ShowMenuTime()
     {
         yield return new WaitForSeconds(3f);
         s_jo.CallStatic("showBanner");
@@ -212,7 +212,7 @@ public class GUICamera : MonoBehaviour
             }
         }
     }
-    IEnumerator Start2()
+    IEnumerator ShowButtonAdTime()
     {
         yield return new WaitForSeconds(3f);
         if (keyBlack == 1)
