@@ -23,9 +23,9 @@ public class CreateItem : MonoBehaviour
     {
         for (int i = haveObjectList.Count; i < max;i++ )
         {
-            GameObject _GameObject = Object.Instantiate(haveObjectList[0]) as GameObject;
+            GameObject _GameObject = Object.Instantiate(haveObjectList[0]);
             _GameObject.transform.parent = haveObjectList[0].transform.parent;
-            _GameObject.transform.localScale = haveObjectList[0].transform.localScale; ;
+            _GameObject.transform.localScale = haveObjectList[0].transform.localScale;
             _GameObject.transform.position=haveObjectList[0].transform.position;
             haveObjectList.Add(_GameObject);
         }

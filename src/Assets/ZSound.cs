@@ -125,8 +125,7 @@ public class ZSound : MonoBehaviour
                 return haveSource[i];
             }
         }
-        AudioSource newSource = new AudioSource();
-        newSource = Instantiate(sourcePre);
+        AudioSource newSource = Instantiate(sourcePre);
         newSource.transform.parent = sourcePre.transform.parent;
         newSource.transform.position = sourcePre.transform.position;
         newSource.playOnAwake = false;

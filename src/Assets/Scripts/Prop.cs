@@ -120,8 +120,7 @@ public class Prop : MonoBehaviour
 
     [ContextMenu("ShowStateLine")]
     public void ShowStateLine() {
-        Vector3 centerPoint;
-        centerPoint = new Vector3();
+        Vector3 centerPoint = new Vector3();
     }
 
     void OnDrawGizmosSelected()

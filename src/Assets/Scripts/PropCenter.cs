@@ -81,10 +81,8 @@ public class PropCenter : MonoBehaviour
 
             Prop prop = GetProp(indext);
 
-            Vector3 position;
-            position = new Vector3();
             farCarPoint += new Vector3(0f, 0f, car_Interval);
-            position = farCarPoint;
+            Vector3 position = farCarPoint;
 
             int showNumber = UnityEngine.Random.Range(0, 3);
 
@@ -219,8 +217,7 @@ public class PropCenter : MonoBehaviour
   float ToCarDistance(Vector3 StartPoint, Vector3 StateDirection) {
         float count = -1;
 
-        RaycastHit hit;
-        hit = RayPoint(StartPoint, StateDirection);
+        RaycastHit hit = RayPoint(StartPoint, StateDirection);
         if (hit.collider != null)
         {
             count = Vector3.Distance(StartPoint, hit.point);

@@ -153,7 +153,7 @@ public class GUICamera : MonoBehaviour
         if (reliefTime > 0)
         {
             reliefTime -= Time.deltaTime;
-            label_ReliefTime.text = "" + reliefTime.ToString("0");
+            label_ReliefTime.text = reliefTime.ToString("0");
         }
         if (reliefTime < 0)
         {
@@ -459,9 +459,8 @@ public class GUICamera : MonoBehaviour
     public void OnClickAdvert()
     {
         int rand = UnityEngine.Random.Range(100, 500);
-        string a = m_lable.text;
-        string last = a.Substring(0, 7);
-        m_lable.text = last.ToString() + rand.ToString();
+        string last = m_lable.text.Substring(0, 7);
+        m_lable.text = last + rand;
         GameMain.Instance.ChangeGold(rand);
         GameMain.Instance.guiCamera.menu_Gold.text = PlayerPrefs.GetInt("Gold").ToString();
         ButtonsurAdsClose();
