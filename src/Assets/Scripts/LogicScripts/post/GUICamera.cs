@@ -268,7 +268,7 @@ public class GUICamera : MonoBehaviour
     {
         ZSound.zSound.PlaySound("Button");
         Time.timeScale = 1;
-        GameMain.GameState = 0;
+        GameMain.GameState = (int)GameState.Menu;
         Application.LoadLevel(Application.loadedLevel);
     }
     public void ButtonChangeSound()
@@ -729,7 +729,7 @@ public class GUICamera : MonoBehaviour
     public void ButtonEndMenu()
     {
         ZSound.zSound.PlaySound("Button");
-        GameMain.GameState = 0;
+        GameMain.GameState = (int)GameState.Menu;
         s_jo.CallStatic("showInstl", "0");
         Application.LoadLevel(Application.loadedLevel);
     }
