@@ -190,7 +190,7 @@ public class PlayerControl : MonoBehaviour
     void Left() {
         if(ControlEvent != null)
         {
-            ControlEvent((Control_Direction.Left));
+            ControlEvent(Control_Direction.Left);
         }
         if (GameMain.GameState != (int)GameState.Start) {
             return;
@@ -204,7 +204,7 @@ public class PlayerControl : MonoBehaviour
     void Right() {
         if (ControlEvent != null)
         {
-            ControlEvent((Control_Direction.Right));
+            ControlEvent(Control_Direction.Right);
         }
 
         if (GameMain.GameState != (int)GameState.Start) {
