@@ -127,7 +127,7 @@ public class GameMain : MonoBehaviour
     public int allPayGold;
 
     public bool isDele;
-    public int numm;
+    public int rewardIndext;
 	public delegate void AddGoldDelegate();
 	public event AddGoldDelegate AddGoldEvent;
 
@@ -433,7 +433,7 @@ public class GameMain : MonoBehaviour
     public void SelectPlayer(int Indext)
     {
         Debug.LogError("SelectPlayer:"+Indext);
-		numm=Indext;
+		rewardIndext=Indext;
 		string n_State=ZGameClass.GetPlayer(Indext);
         if (n_State == "1")
         {
@@ -451,9 +451,9 @@ public class GameMain : MonoBehaviour
 
     public void Reward_Player()
     {
-        ZGameClass.SetPlayer(numm, "1");
-        playerChange.ChangeShowPlayer(numm);
-        SetSelect_Palyer(numm);
+        ZGameClass.SetPlayer(rewardIndext, "1");
+        playerChange.ChangeShowPlayer(rewardIndext);
+        SetSelect_Palyer(rewardIndext);
         UpdateShow();
     }
 
@@ -486,7 +486,7 @@ public class GameMain : MonoBehaviour
     /// <param name="Indext"></param>
     public void SelectSkateboard(int Indext)
     {
-		numm=Indext;
+		rewardIndext=Indext;
         print("选择//??");
         string n_State = ZGameClass.GetSkateboard(Indext);
         if (n_State == "1")
@@ -503,9 +503,9 @@ public class GameMain : MonoBehaviour
     }
     public void Reward_Skateboard()
     {
-        showSkateboard.ShowIndext(numm);
-        ZGameClass.SetSkateboard(numm, "1");
-        SetSelect_Skateboard(numm);
+        showSkateboard.ShowIndext(rewardIndext);
+        ZGameClass.SetSkateboard(rewardIndext, "1");
+        SetSelect_Skateboard(rewardIndext);
         UpdateShow();
     }
     void SetSelect_Palyer(int State)
